@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ButtonEffect : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () 
+	{
+		gameObject.transform.Rotate(new Vector3(0,0,5f));
+		// After the +5 degree tilt, rocks to -5 and back at 45 degrees per second.
+		iTween.RotateTo(this.gameObject,iTween.Hash("z",-5f, "loopType",iTween.LoopType.pingPong, "speed",45f, "easeType",iTween.EaseType.linear));
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class arrowPointLeft : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start ()
+	{
+		// Swings local x to -2.99 and back linearly every 0.8 seconds, without stopping.
+		iTween.MoveTo(gameObject, iTween.Hash("x", -2.99f,"time", 0.8f, "islocal", true,
+		                                      "loopType",iTween.LoopType.pingPong,	
+		                                      "easetype", iTween.EaseType.linear));
+	}
+
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+}
