@@ -39,9 +39,9 @@ public class G8_FinishLine : MonoBehaviour {
         {
             if(other.tag == "Player")
             {
-                // At the midline of the final lap (lap == totalLaps - 1) the start flag is swapped
+                // At the midline of the final lap (lap == totalLaps) the start flag is swapped
                 // for the end flag.
-                if(mainScript.totalLaps - 1 == mainScript.lap)
+                if(mainScript.totalLaps == mainScript.lap)
                 {
                     mainScript.startEndFlag[0].SetActive(false);
                     mainScript.startEndFlag[1].SetActive(true);

@@ -42,6 +42,11 @@ public class PlayerCheckPoints : MonoBehaviour {
         {
             if (other.gameObject.tag == "Player" || other.gameObject.tag == "enemy")
             {
+                if (!myContain(EnteredPlayers, other.gameObject))
+                {
+                    EnteredPlayers[count] = other.gameObject;
+                    count++;
+                }
 
                 if (other.gameObject.tag == "Player")
                 {
