@@ -41,7 +41,6 @@ public class TimeHandler : MonoBehaviour
 			//If You loose the game
 		}
 		
-		// Seconds are not zero-padded, so five seconds shows as "1:5".
-		timer.text = string.Format("{0}:{1}",f_Munites,f_Seconds);
+		timer.text = string.Format("{0}:{1:00}",f_Munites,f_Seconds);
 	}
 }

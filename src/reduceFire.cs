@@ -46,7 +46,7 @@ public class reduceFire : MonoBehaviour
 
         float stopTime = 1;
 
-        while (Time.time < stopTime || m_EarlyStop)
+        while (Time.time < stopTime && !m_EarlyStop)
         {
             yield return null;
         }

@@ -35,7 +35,7 @@ static class Play
     {
         Start();
         PlayerPrefs.SetInt("levelCondiotions", level);
-        Load(3 + (level - 1) / 3);
+        Load(System.Math.Min(5, 3 + (level - 1) / 3));
         Run(seconds);
         return Object.FindObjectOfType<trackGameObjects>();
     }
