@@ -37,7 +37,6 @@ public class itweenRotateHandler : MonoBehaviour
         }
         else if (objectAxis == rotateAixs.x && objectRotType == rotateType.loop)
         {
-            // There is no branch for the linear type, so choosing it starts no rotation.
             iTween.RotateTo(gameObject, iTween.Hash("x", rotationValues.x, "time", timeValue,
             "delay", delayValue, "loopType", iTween.LoopType.loop, "easetype", iTween.EaseType.linear));
         }
@@ -50,6 +49,21 @@ public class itweenRotateHandler : MonoBehaviour
         {
             iTween.RotateTo(gameObject, iTween.Hash("z", rotationValues.z, "time", timeValue,
             "delay", delayValue, "loopType", iTween.LoopType.loop, "easetype", iTween.EaseType.linear));
+        }
+        else if (objectAxis == rotateAixs.x && objectRotType == rotateType.linear)
+        {
+            iTween.RotateTo(gameObject, iTween.Hash("x", rotationValues.x, "time", timeValue,
+            "delay", delayValue, "easetype", iTween.EaseType.linear));
+        }
+        else if (objectAxis == rotateAixs.y && objectRotType == rotateType.linear)
+        {
+            iTween.RotateTo(gameObject, iTween.Hash("y", rotationValues.y, "time", timeValue,
+            "delay", delayValue, "easetype", iTween.EaseType.linear));
+        }
+        else if (objectAxis == rotateAixs.z && objectRotType == rotateType.linear)
+        {
+            iTween.RotateTo(gameObject, iTween.Hash("z", rotationValues.z, "time", timeValue,
+            "delay", delayValue, "easetype", iTween.EaseType.linear));
         }
     }
 	

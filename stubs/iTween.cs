@@ -38,17 +38,8 @@ public class iTween : MonoBehaviour
         foreach (iTween tween in target.components.OfType<iTween>().ToArray()) tween.Halt();
     }
 
-    /// <summary>
-    /// A new tween replaces one of the same kind running on the object; the same tween asked for
-    /// again leaves the running one alone.
-    /// </summary>
     static void Launch(GameObject target, Kind kind, Hashtable args)
     {
-        foreach (iTween old in target.components.OfType<iTween>().Where(t => t.kind == kind).ToArray())
-        {
-            if (old.args.Count == args.Count && args.Keys.Cast<string>().All(k => Equals(old.args[k], args[k]))) return;
-            old.Halt();
-        }
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.args = args;
@@ -68,6 +59,20 @@ public class iTween : MonoBehaviour
     {
         stopped = true;
         Destroy(this);
+    }
+
+    /// <summary>
+    /// When it starts, a new tween replaces one of the same kind running on the object; the same
+    /// tween asked for again leaves the running one alone.
+    /// </summary>
+    void Start()
+    {
+        if (stopped) return;
+        foreach (iTween old in gameObject.components.OfType<iTween>().Where(t => t != this && t.kind == kind && !t.stopped).ToArray())
+        {
+            if (old.args.Count == args.Count && args.Keys.Cast<string>().All(k => Equals(old.args[k], args[k]))) Halt();
+            else old.Halt();
+        }
     }
 
     void Update()
