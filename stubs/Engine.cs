@@ -277,7 +277,7 @@ namespace UnityEngine
         public static void Record(string call)
         {
             Calls.Add(call);
-            Console.WriteLine("[device] " + call);
+            Console.WriteLine("[recorded] " + call);
         }
 
         /// <summary>
