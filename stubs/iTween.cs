@@ -85,7 +85,7 @@ public class iTween : MonoBehaviour
             running = true;
             Begin();
         }
-        float t = time <= 0 ? 1 : Mathf.Clamp01((elapsed - delay) / time);
+        float t = time <= 0 ? 1 : Mathf.Clamp((elapsed - delay) / time, 0, 1);
         Apply(Vector3.Lerp(from, to, Ease(t)));
         if (t < 1) return;
         if (loop == LoopType.none)
