@@ -24,8 +24,7 @@ public class RCC_UIController : MonoBehaviour
 
 public class RCC_Camera : MonoBehaviour
 {
-    public GameObject playerCar;
-    public void SetPlayerCar(GameObject player) { playerCar = player; }
+    public void SetPlayerCar(GameObject player) { }
 }
 
 public class RCC_Settings

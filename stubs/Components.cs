@@ -50,7 +50,6 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value) { values[name] = value; }
         public void SetInt(string name, int value) { values[name] = value; }
-        public float GetFloat(string name) { return values[name]; }
         public void EnableKeyword(string keyword) { keywords.Add(keyword); }
         public void DisableKeyword(string keyword) { keywords.Remove(keyword); }
         public bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
