@@ -12,6 +12,7 @@ public class GameOver : MonoBehaviour {
 		// Ends the round only when a rock leaves, and only while startgame is set.
 		if(other.gameObject.tag == "rock" && GameObject.Find("Track").GetComponent<trackGameObjects>().startgame)
 		{
+			GameObject.Find("Track").GetComponent<trackGameObjects>().crashed = true;
 			GameObject.Find("Track").GetComponent<trackGameObjects>().GameOver();
 		}
 	}

@@ -17,7 +17,7 @@ public class PlayerCheckPoints : MonoBehaviour {
 	void Update () {
         // EnteredPlayers needs at least two entries. vehicles[0] at index 0 shows "1st" and at
         // index 1 shows "2nd". The text changes only right after the player passes.
-        if (EnteredPlayers[0].gameObject == mainScript.vehicles[0].gameObject)
+        if (EnteredPlayers[0] == mainScript.vehicles[0].gameObject)
         {
             if(playerPassed)
             {
@@ -25,7 +25,7 @@ public class PlayerCheckPoints : MonoBehaviour {
                 playerPassed = false;
             }
         }
-        else if (EnteredPlayers[1].gameObject == mainScript.vehicles[0].gameObject)
+        else if (EnteredPlayers[1] == mainScript.vehicles[0].gameObject)
         {
             if (playerPassed)
             {

@@ -151,6 +151,8 @@ public class trackGameObjects : MonoBehaviour
 		GameManager.Instance.steeringOfBus = false;
         GameManager.Instance.checkPointCounter = 0;
         GameManager.Instance.allCheckPoints = false;
+        GameManager.Instance.countColliders = 0;
+        GameManager.Instance.stopRePos = false;
 		gameOver = false;
 		GameManager.Instance.steeringOfBus = false;
 		replay=false;
@@ -166,8 +168,8 @@ public class trackGameObjects : MonoBehaviour
 		vehicles[0].transform.eulerAngles =GameObject.Find ("myCarPos").transform.eulerAngles;
 
         // The start marker also becomes the first respawn point.
-        GameManager.Instance.carRespawnPos = GameObject.Find ("myCarPos").transform.position;
-		GameManager.Instance.carRespawnRot = GameObject.Find ("myCarPos").transform.eulerAngles;
+        GameManager.Instance.playerRespawnPos = GameObject.Find ("myCarPos").transform.position;
+		GameManager.Instance.playerRespawnRot = GameObject.Find ("myCarPos").transform.eulerAngles;
 
 		Timer = 0;
         // This reads the same key as currentLevel, but as a literal, so both must change together.
@@ -259,6 +261,7 @@ public class trackGameObjects : MonoBehaviour
     public void resetWay()
     {
         wrongWayCounter = 0;
+        once = false;
     }
     public void midWay()
     {

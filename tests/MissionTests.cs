@@ -275,6 +275,8 @@ public class MissionTests
         Play.Run(1);
         Assert.True(road.transform.GetChild(5).gameObject.activeSelf);
         Assert.False(road.transform.GetChild(6).gameObject.activeSelf);
+        Play.Load(3);
+        Assert.Equal(0, GameManager.Instance.countColliders);
     }
 
     [Fact]
@@ -364,5 +366,7 @@ public class MissionTests
         body.velocity = new Vector3(2, 0, 0);
         Play.Run(0.2f);
         Assert.Equal(280f, Play.Find("tyre").transform.localEulerAngles.z, 0);
+        Play.Load(3);
+        Assert.False(GameManager.Instance.stopRePos);
     }
 }

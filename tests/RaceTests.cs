@@ -27,7 +27,9 @@ public class RaceTests
         GameObject car = track.vehicles[0];
         Assert.Equal(new Vector3(10, 0, 5), car.transform.position);
         Assert.Equal(90f, car.transform.eulerAngles.y, 2);
-        Assert.Equal(car.transform.position, GameManager.Instance.carRespawnPos);
+        car.transform.position = Vector3.zero;
+        Play.Press("Track", "changeBusPos");
+        Assert.Equal(new Vector3(10, 3, 5), car.transform.position);
         Assert.True(track.Rain.activeSelf && track.levelB[2].activeSelf);
         Assert.True(Play.Called("BannerView.Hide banner-unit"));
         Assert.True(AudioListener.pause);
@@ -72,6 +74,7 @@ public class RaceTests
     {
         trackGameObjects track = Play.Race(2);
         Gates(track, "finishLine", "reseter", "postFinish", "midline", "finishLine");
+        Gates(track, "reseter", "midline", "postFinish", "reseter");
         Assert.Equal(1, track.lap);
         Lap(track);
         Assert.Equal(2, track.lap);
@@ -202,8 +205,10 @@ public class RaceTests
 
         track = Play.Race(1);
         Scenes.Add<GameOver>("rockZone").SendMessage("OnTriggerExit", Scenes.Add<BoxCollider>("rock", null, true, "rock"));
-        Assert.True(track.gameOver);
-        Assert.False(track.crashed);
+        Assert.True(track.gameOver && track.crashed);
+        Play.Run(1.1f);
+        Assert.Equal(0f, Play.Y("Crashed"), 2);
+        Assert.Equal(0f, Time.timeScale);
     }
 
     [Fact]
@@ -348,6 +353,8 @@ public class RaceTests
 
         PlayerCheckPoints point = Scenes.Add<PlayerCheckPoints>("point", null, true, "point");
         point.EnteredPlayers = new GameObject[3];
+        Play.Run(0.1f);
+        Assert.Empty(Host.Errors);
         Play.Enter(point.gameObject, car);
         Play.Enter(point.gameObject, rivals[0]);
         Play.Run(0.1f);
