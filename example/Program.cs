@@ -34,13 +34,17 @@ public static class Program
         trackGameObjects track = Object.FindObjectOfType<trackGameObjects>();
         Play(5.5f);
         GameObject car = track.vehicles[0];
+        Transform points = GameObject.Find("CheckPoints").transform;
+        string[] gates = { "reseter", "midline", "postFinish", "finishLine" };
         while (track.lap <= track.totalLaps && !track.gameOver)
         {
-            foreach (string gate in new[] { "reseter", "midline", "postFinish", "finishLine" })
+            for (int i = 0; i < gates.Length; i++)
             {
                 Play(12);
-                Console.WriteLine("Time " + track.timetxt.text + ", laps " + track.lapTxt.text);
-                GameObject.Find(gate).SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+                // The car passes checkpoint i on its way to gate i.
+                if (i < points.childCount) points.GetChild(i).gameObject.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+                Console.WriteLine("Time " + track.timetxt.text + ", laps " + track.lapTxt.text + ", checkpoints " + GameManager.Instance.checkPointCounter);
+                GameObject.Find(gates[i]).SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
             }
             foreach (GameObject rival in track.enemyVehicles.Where(r => r.activeSelf && r.GetComponent<RCC_AICarController>() != null))
             {

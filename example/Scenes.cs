@@ -68,12 +68,13 @@ public static class Scenes
     {
         enviroSelection enviro = Add<enviroSelection>("EnviroSelection");
         enviro.enviromentLocks = Many("lock", 3, null, true);
+        enviro.enviromentLocks[0].SetActive(false);
         enviro.successMsgs = Many("success", 3);
         enviro.warningMsgs = Many("warning", 2);
         enviro.highLighter = Many("highLighter", 3);
         busSelection bus = Add<busSelection>("BusSelection");
         bus.locks = Many("busLock", 3, null, true);
-        bus.okBtn = Make("okBtn", null, false);
+        bus.okBtn = Make("okBtn");
         Make("busCam").transform.localPosition = new Vector3(0, 0, -146);
         Add<tk2dButton>("leftBtn");
         Add<tk2dButton>("rightBtn");
@@ -157,14 +158,15 @@ public static class Scenes
         parking.rcccam = camera;
         parking.PumpAnim = Make("PumpAnim", null, false);
 
-        track.checkPoints = Make("CheckPoints");
+        GameObject points = Make("CheckPoints");
         for (int i = 0; i < 3; i++)
         {
-            GameObject point = Make("checkPoint" + (i + 1), track.checkPoints, i == 0);
+            GameObject point = Make("checkPoint" + (i + 1), points, i == 0);
             point.transform.position = new Vector3(100 * (i + 1), 0, 0);
             point.AddComponent<countPoints>();
             point.AddComponent<respawnPlayer>();
         }
+        track.checkPoints = points.transform.GetChild(0).gameObject;
         Add<AudioSource>("collectSound");
         track.Rain = Make("Rain", null, false);
         track.startEndFlag = new[] { Make("startFlag"), Make("endFlag", null, false) };

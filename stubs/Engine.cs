@@ -1,7 +1,7 @@
 // Stand-in for the engine (UnityEngine): objects, components, the lifecycle, messages found by name,
-// coroutines and Invoke on scaled time, deferred Destroy, scene loading and the frame loop, as
-// ../shared/engine.md describes. Nothing is drawn and there is no physics: the host (Host below)
-// builds the scenes, runs the frames and delivers what physics would.
+// coroutines and Invoke on scaled time, deferred Destroy, scene loading and the frame loop with its
+// IK pass. Nothing is drawn and there is no physics: the host (Host below) builds the scenes, runs
+// the frames and delivers what physics would.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -327,6 +327,11 @@ namespace UnityEngine
             foreach (Behaviour b in live)
             {
                 if (Runs(b)) Call(b, "Update", null);
+            }
+            foreach (Behaviour b in live)
+            {
+                Animator animator = b.GetComponent<Animator>();
+                if (Runs(b) && animator && Runs(animator)) Call(b, "OnAnimatorIK", null);
             }
             foreach (Coroutine c in invokes.ToArray())
             {

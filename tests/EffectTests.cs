@@ -128,8 +128,8 @@ public class EffectTests
             Effect<destroySelf>("debris").timeTodestroy = 1;
             for (int i = 1; i <= 20; i++) Scenes.Add<ParticleSystem>("crackParticle" + i);
             Effect<CollisionScript>("glass");
-            driver = Effect<AssignIk>("driver");
-            driver.player = Scenes.Add<Animator>("body").transform;
+            driver = Scenes.Add<Animator>("driver").gameObject.AddComponent<AssignIk>();
+            driver.player = driver.transform;
             driver.IKPoints = new AssignIk.IKPointsClass { rightHand = Scenes.Make("wheelRight").transform, leftHand = Scenes.Make("wheelLeft").transform };
             driver.IKPoints.rightHand.position = new Vector3(1, 2, 3);
         });
@@ -168,16 +168,16 @@ public class EffectTests
 
         Animator body = driver.player.GetComponent<Animator>();
         driver.ikActive = true;
-        driver.SendMessage("OnAnimatorIK");
+        Play.Run(1 / 45f);
         Assert.Equal(1f, body.GetIKPositionWeight(AvatarIKGoal.RightHand));
         Assert.Equal(new Vector3(1, 2, 3), body.GetIKPosition(AvatarIKGoal.RightHand));
         driver.ikActive = false;
-        driver.SendMessage("OnAnimatorIK");
+        Play.Run(1 / 45f);
         Assert.Equal(0f, body.GetIKRotationWeight(AvatarIKGoal.RightHand));
         Assert.Equal(1f, body.GetIKPositionWeight(AvatarIKGoal.LeftHand));
         body.enabled = false;
         driver.ikActive = true;
-        driver.SendMessage("OnAnimatorIK");
+        Play.Run(1 / 45f);
         Assert.Equal(0f, body.GetIKPositionWeight(AvatarIKGoal.RightHand));
         Assert.Empty(Host.Errors);
     }

@@ -108,7 +108,7 @@ public class MenuTests
         Play.Start(1);
         enviroSelection enviro = Object.FindObjectOfType<enviroSelection>();
         Assert.Equal(new[] { 1, 1, 1 }, enviroSelection.enviroPrefs.Select(PlayerPrefs.GetInt));
-        Assert.True(enviro.enviromentLocks[1].activeSelf);
+        Assert.Equal(new[] { false, true, true }, enviro.enviromentLocks.Select(l => l.activeSelf));
         Play.Press("EnviroSelection", "selectEnviroment", 2);
         Assert.Equal(new[] { false, true, false }, enviro.highLighter.Select(h => h.activeSelf));
         Play.Press("EnviroSelection", "nextScene");
@@ -133,6 +133,7 @@ public class MenuTests
         Play.Start(1);
         busSelection bus = Object.FindObjectOfType<busSelection>();
         Assert.Equal(new[] { false, true, true }, bus.locks.Select(l => l.activeSelf));
+        Assert.True(bus.okBtn.activeSelf);
         Assert.False(Play.Find("leftBtn").GetComponent<tk2dButton>().enabled);
         Play.Press("BusSelection", "rightBtnFunc");
         Play.Run(1.1f);

@@ -306,9 +306,9 @@ public class RaceTests
     [Fact]
     public void CheckpointsAreTakenInOrderAndTheWallPutsTheCarBackWhereItFadesIn()
     {
-        trackGameObjects track = Play.Race(1);
+        trackGameObjects track = Play.Race(2);
         GameObject car = track.vehicles[0];
-        Transform points = track.checkPoints.transform;
+        Transform points = track.checkPoints.transform.parent;
         Play.Enter(points.GetChild(0).gameObject, car);
         Assert.Equal(1, GameManager.Instance.checkPointCounter);
         Assert.False(points.GetChild(0).gameObject.activeSelf);
@@ -336,6 +336,11 @@ public class RaceTests
         Assert.Equal(1f, body.color.a);
         Assert.Equal(-1, body.renderQueue);
         Assert.False(body.IsKeywordEnabled("_ALPHABLEND_ON"));
+
+        Lap(track);
+        Assert.True(points.GetChild(0).gameObject.activeSelf);
+        Play.Enter(points.GetChild(0).gameObject, car);
+        Assert.Equal(1, GameManager.Instance.checkPointCounter);
     }
 
     [Fact]
