@@ -63,9 +63,10 @@ public class AssignIk : MonoBehaviour
             }
             else
             {
-                // Only the right hand is released; the left hand keeps its last weight.
                 animator.SetIKPositionWeight(AvatarIKGoal.RightHand, 0);
                 animator.SetIKRotationWeight(AvatarIKGoal.RightHand, 0);
+                animator.SetIKPositionWeight(AvatarIKGoal.LeftHand, 0);
+                animator.SetIKRotationWeight(AvatarIKGoal.LeftHand, 0);
             }
         }
     }

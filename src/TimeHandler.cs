@@ -39,6 +39,7 @@ public class TimeHandler : MonoBehaviour
 		if(f_Munites < 1 && f_Seconds<1 && f_Miliseconds<1)
 		{
 			//If You loose the game
+			enabled = false;
 		}
 		
 		timer.text = string.Format("{0}:{1:00}",f_Munites,f_Seconds);

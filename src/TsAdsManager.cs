@@ -151,9 +151,16 @@ public class TsAdsManager : MonoBehaviour
 
             /// Initializing Platform Specific Ad ID's from Admob To local variables. for easy Access.
 
+#if UNITY_IOS
+            AMBannerLoc = APBannerID;
+            AMInterstitialLoc = APInterstitialID;
+            IOSUnityIDLoc = APUnityID;
+            AppleUrlLoc = AppleURL;
+#else
             AMBannerLoc = PSBannerID;
             AMInterstitialLoc = PSInterstitialID;
             AndroidUnityIDLoc = PSUnityID;
+#endif
             GooglePackageLoc = GooglePackage;
 
             // Must follow the copies above, since these read the statics and createAdRequest reads
@@ -251,7 +258,11 @@ public class TsAdsManager : MonoBehaviour
     {
         string unityPlayerID = null;        
 
+#if UNITY_IOS
+        unityPlayerID = IOSUnityIDLoc;
+#else
         unityPlayerID = AndroidUnityIDLoc;
+#endif
         // Initialization is skipped where Unity Ads is unsupported.
         if (UnityEngine.Advertisements.Advertisement.isSupported)
         {
@@ -308,7 +319,11 @@ public class TsAdsManager : MonoBehaviour
         // Store links open only while the GameManager exit dialog is closed.
         if (!GameManager.Instance.b_ExitDialogEnable)
         {
+#if UNITY_IOS
+            Application.OpenURL(AppleUrlLoc);
+#else
             Application.OpenURL("market://details?id=" + GooglePackageLoc);
+#endif
         }
     }
 

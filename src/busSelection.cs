@@ -31,6 +31,10 @@ public class busSelection : MonoBehaviour {
             PlayerPrefs.SetInt("busSelection", 1);
             PlayerPrefs.SetInt("busConditions", 1);
         }
+        // The screen opens on the saved vehicle, so the arrows below match rightCounter.
+        rightCounter = PlayerPrefs.GetInt("busConditions") - 1;
+        Transform busCam = GameObject.Find("busCam").transform;
+        busCam.localPosition = new Vector3(busCam.localPosition.x, busCam.localPosition.y, zPos[rightCounter]);
         // Hides the locks of the first busSelection vehicles, so locks needs at least that many
         // entries.
         for (int i = 0; i < PlayerPrefs.GetInt("busSelection"); i++)

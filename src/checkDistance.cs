@@ -31,7 +31,8 @@ public class checkDistance : MonoBehaviour
         if (!GameManager.Instance.stopEnter)
         {
             zDist = Vector3.Distance(player.transform.position, this.gameObject.transform.position);
-            y_euler = player.transform.eulerAngles.y - this.gameObject.transform.eulerAngles.y;
+            // Wrapped into -190 to 170, so a yaw of 355 against 5 reads -10.
+            y_euler = Mathf.Repeat(player.transform.eulerAngles.y - this.gameObject.transform.eulerAngles.y + 190, 360) - 190;
 
             // Vector3.Distance is never negative, so in effect only the upper bound of 2.5
             // applies.

@@ -29,12 +29,13 @@ public class hurdleDectecter : MonoBehaviour {
             }
         }
         // While paused, game over comes 1.3 s later through Invoke, which runs on scaled time.
-        // crashed is set only when harrja runs.
+        // crashed is set only when harrja runs, so a later hit replaces the pending call.
         if (other.gameObject.tag == "hurdle" || other.gameObject.tag == "TrafficCar")
         {
             if (!GameObject.Find("Track").GetComponent<trackGameObjects>().crashed && GameObject.Find("Track").GetComponent<trackGameObjects>().pause)
             {
                 print("GameOver");
+                CancelInvoke("harrja");
                 Invoke("harrja", 1.3f);
             }
         }

@@ -61,6 +61,7 @@ public class missionComplete : MonoBehaviour
                     mainScript.tranparancy1 = 1;
                     StartCoroutine(mainScript.fadeOut());
                     yield return new WaitForSeconds(2f);
+                    showEveryControl();
                 }
                 else if (GameManager.Instance.parkCounter == 2 || GameManager.Instance.parkCounter == 4 || GameManager.Instance.parkCounter == 6)
                 {

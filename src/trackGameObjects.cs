@@ -693,7 +693,9 @@ public class trackGameObjects : MonoBehaviour
 	IEnumerator waitforPause ()
 	{
 		yield return new WaitForSeconds (0.5f);
-		Time.timeScale = 0;
+		if (pause) {
+			Time.timeScale = 0;
+		}
 	}
 	
 	void resumefunc ()

@@ -170,6 +170,8 @@ namespace UnityEngine
             Host.invokes.Add(new Coroutine { owner = this, method = methodName, at = Time.time + time, frame = Time.frameCount });
         }
 
+        public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(c => c.owner == (object)this && c.method == methodName); }
+
         public static void print(object message) { Debug.Log(message); }
     }
 

@@ -146,18 +146,19 @@ public class EffectTests
         Assert.False(glow.IsKeywordEnabled("_EMISSION"));
         Assert.Equal(0f, fade.color.a);
         Assert.False(Play.Find("debris"));
-        HashSet<float> alphas = new HashSet<float>();
-        for (int i = 0; i < 36; i++)
-        {
-            Play.Run(1 / 45f);
-            alphas.Add(blink.color.a);
-        }
-        Assert.Equal(new HashSet<float> { 1, 0.5f }, alphas);
+        Play.Run(0.8f);
         Assert.Equal(1f, fade.color.a);
         Assert.True(glow.IsKeywordEnabled("_EMISSION"));
         Assert.Equal(Time.time * 0.5f - 1, sky.sharedMaterial.GetTextureOffset("_MainTex").x, 3);
         sky.gameObject.SetActive(false);
         Assert.Equal(0.3f, sky.sharedMaterial.GetTextureOffset("_MainTex").x);
+        HashSet<float> alphas = new HashSet<float>();
+        for (int i = 0; i < 90; i++)
+        {
+            Play.Run(1 / 45f);
+            alphas.Add(blink.color.a);
+        }
+        Assert.Equal(new HashSet<float> { 1, 0.5f }, alphas);
 
         GameObject crack = Scenes.Add<Collider2D>("crack2").gameObject;
         Play.Find("glass").SendMessage("OnTriggerEnter2D", crack.GetComponent<Collider2D>());
@@ -174,7 +175,7 @@ public class EffectTests
         driver.ikActive = false;
         Play.Run(1 / 45f);
         Assert.Equal(0f, body.GetIKRotationWeight(AvatarIKGoal.RightHand));
-        Assert.Equal(1f, body.GetIKPositionWeight(AvatarIKGoal.LeftHand));
+        Assert.Equal(0f, body.GetIKPositionWeight(AvatarIKGoal.LeftHand));
         body.enabled = false;
         driver.ikActive = true;
         Play.Run(1 / 45f);

@@ -156,7 +156,13 @@ public class MenuTests
         Play.Press("BusSelection", "level");
         Assert.Equal(1, PlayerPrefs.GetInt("busConditions"));
         Assert.Equal(2, Application.loadedLevel);
+        PlayerPrefs.SetInt("busSelection", 3);
+        PlayerPrefs.SetInt("busConditions", 3);
         Play.Load(1);
+        Assert.Equal(-173f, Play.Find("busCam").transform.localPosition.z, 2);
+        Play.Press("BusSelection", "leftBtnFunc");
+        Play.Run(1.1f);
+        Assert.Equal(-159f, Play.Find("busCam").transform.localPosition.z, 2);
         Host.Hold(KeyCode.Escape);
         Play.Run(0.1f);
         Assert.Equal(0, Application.loadedLevel);

@@ -51,7 +51,7 @@ public class MissionTests
             Play.Enter(mission.gameObject, track.vehicles[0]);
             Assert.Equal(visit, GameManager.Instance.parkCounter);
             Play.Run(9.5f);
-            Assert.Equal(visit < visits && (level != 7 || visit % 2 == 0), track.starttime);
+            Assert.Equal(visit < visits, track.starttime);
         }
         Assert.Equal(wins, Won());
     }
@@ -184,7 +184,8 @@ public class MissionTests
         Assert.True(point.bar.activeSelf);
         Assert.Equal(0.5f, point.filling.GetComponent<tk2dClippedSprite>().ClipRect.height, 1);
         Assert.False(GameManager.Instance.waterControlls);
-        point.transform.eulerAngles = car.transform.eulerAngles;
+        car.transform.eulerAngles = new Vector3(0, 355, 0);
+        point.transform.eulerAngles = new Vector3(0, 5, 0);
         Play.Run(4);
         Assert.True(GameManager.Instance.waterControlls && GameManager.Instance.stopEnter);
         Assert.Equal(2, GameManager.Instance.cameraCounter);
@@ -319,6 +320,9 @@ public class MissionTests
         Assert.Equal("1:00", face.text);
         Play.Run(1.02f);
         Assert.Equal("0:59", face.text);
+        clock.f_Seconds = 1;
+        Play.Run(3);
+        Assert.Equal("0:00", face.text);
     }
 
     [Fact]

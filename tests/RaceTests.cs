@@ -253,6 +253,10 @@ public class RaceTests
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(20f, Play.Y("Resume"), 2);
         Assert.Equal(0.61f, Play.Y("pause"), 2);
+        Play.Press("Track", "pausetime");
+        Play.Press("Track", "resumefunc");
+        Play.Run(1);
+        Assert.Equal(1f, Time.timeScale);
 
         Play.Press("Track", "yesfunc");
         Assert.True(Play.Called("Application.Quit"));
