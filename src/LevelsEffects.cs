@@ -37,8 +37,8 @@ public class LevelsEffects : MonoBehaviour {
 		showLoadingBar=false;
 		btnPress=false;
 		// A missing key reads as 0, so both keys default to level 1.
-		if (PlayerPrefs.GetInt ("levelCondiotions") == 0) {
-			PlayerPrefs.SetInt ("levelCondiotions", 1);
+		if (PlayerPrefs.GetInt (trackGameObjects.currentLevel) == 0) {
+			PlayerPrefs.SetInt (trackGameObjects.currentLevel, 1);
 		}
 		if (PlayerPrefs.GetInt ("Level") == 0) {
 			PlayerPrefs.SetInt ("Level", 1);
@@ -142,7 +142,7 @@ public class LevelsEffects : MonoBehaviour {
 				}
 			}
 
-			PlayerPrefs.SetInt ("levelCondiotions", GameManager.Instance.levelNumber);
+			PlayerPrefs.SetInt (trackGameObjects.currentLevel, GameManager.Instance.levelNumber);
 			
 			print ("levelNumber" + GameManager.Instance.levelNumber);
 			// Stored levels 1–3, 4–6 and 7–9 open scenes 3, 4 and 5; any other value starts no

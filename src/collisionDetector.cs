@@ -63,7 +63,7 @@ public class collisionDetector : MonoBehaviour
             }
             // Level advances only when the level just played is the highest unlocked one, so
             // replays add nothing. Because of the <= 8 check the value stops at 9.
-            if (PlayerPrefs.GetInt("levelCondiotions") == PlayerPrefs.GetInt("Level") && PlayerPrefs.GetInt("Level") <= 8)
+            if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == PlayerPrefs.GetInt("Level") && PlayerPrefs.GetInt("Level") <= 8)
             {
                 PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level") + 1);
             }
@@ -117,7 +117,7 @@ public class collisionDetector : MonoBehaviour
         track.GetComponent<trackGameObjects>().timetxt.color = new Color(1, 1, 1, 0);
         // Levels 1 to 8 get the LevelComplete panel; any other value, such as 9 or 10, gets
         // Congrats.
-        if (PlayerPrefs.GetInt("levelCondiotions") >= 1 && PlayerPrefs.GetInt("levelCondiotions") <= 8)
+        if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) >= 1 && PlayerPrefs.GetInt(trackGameObjects.currentLevel) <= 8)
         {
             iTween.MoveTo(GameObject.Find("LevelComplete"), iTween.Hash("y", 0, "time", 1.0f, "islocal", true, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "hideLevelCompBox", "oncompletetarget", this.gameObject));
         }

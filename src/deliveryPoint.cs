@@ -53,7 +53,7 @@ public class deliveryPoint : MonoBehaviour {
             // Velocity is zeroed before going kinematic so the vehicle halts in place.
             other.transform.root.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
             other.transform.root.gameObject.GetComponent<Rigidbody>().isKinematic = true;
-            if (PlayerPrefs.GetInt("levelCondiotions") == 9)
+            if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 9)
             {
                 GameManager.Instance.parkCounter++;
                 // Only the first entry runs the sequence. Entries during the 2 s wait raise
@@ -75,7 +75,7 @@ public class deliveryPoint : MonoBehaviour {
                     GameManager.Instance.parkCounter = 0;
                 }
             }
-            if (PlayerPrefs.GetInt("levelCondiotions") == 10)
+            if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 10)
             {
                 GameManager.Instance.parkCounter++;
                 if (GameManager.Instance.parkCounter == 1)
@@ -105,7 +105,7 @@ public class deliveryPoint : MonoBehaviour {
     /// </summary>
     IEnumerator showUnloadAnim()
     {
-        if (PlayerPrefs.GetInt("levelCondiotions") == 9)
+        if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 9)
         {
             GameManager.Instance.arrowPos = false;
             rcccam.SetActive(false);
@@ -117,7 +117,7 @@ public class deliveryPoint : MonoBehaviour {
             GameObject.Find("Track").GetComponent<trackGameObjects>().ShowControls();
             
         }
-        else if (PlayerPrefs.GetInt("levelCondiotions") == 10)
+        else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 10)
         {
             GameManager.Instance.arrowPos = false;
             rcccam.SetActive(false);

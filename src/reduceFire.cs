@@ -104,7 +104,7 @@ public class reduceFire : MonoBehaviour
     private void showCarControls()
     {
 
-        if(PlayerPrefs.GetInt("levelCondiotions") == 4) {
+        if(PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 4) {
             GameManager.Instance.parkCounter++;
             if (GameManager.Instance.parkCounter ==1)
             {
@@ -114,7 +114,7 @@ public class reduceFire : MonoBehaviour
                 GameManager.Instance.parkCounter = 0;
             }
 
-        }else if (PlayerPrefs.GetInt("levelCondiotions") == 5){
+        }else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 5){
             GameManager.Instance.parkCounter++;
             if( GameManager.Instance.parkCounter == 1){
                 fireController.levelFires[1].SetActive(true);
@@ -122,7 +122,7 @@ public class reduceFire : MonoBehaviour
                 moveParkingPoint("fireTruckCheckPoint", new Vector3(1595, 20.22f, 1217.4f), new Vector3(0, 0, 0));
                 GameManager.Instance.parkCounter = 0;
             }
-        }else if (PlayerPrefs.GetInt("levelCondiotions") == 6){
+        }else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 6){
             GameManager.Instance.parkCounter++;
             if(GameManager.Instance.parkCounter == 1){
                 fireController.levelFires[2].SetActive(true);
@@ -134,7 +134,7 @@ public class reduceFire : MonoBehaviour
                 moveParkingPoint("fireTruckCheckPoint", new Vector3(1563.86f, 20.22f, 1167f), new Vector3(0, 270, 0));
                 GameManager.Instance.parkCounter = 0;
             }
-        } else if (PlayerPrefs.GetInt("levelCondiotions") ==7){
+        } else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) ==7){
             GameManager.Instance.parkCounter++;
             if(GameManager.Instance.parkCounter == 1){
                 fireController.levelFires[4].SetActive(true);
@@ -146,7 +146,7 @@ public class reduceFire : MonoBehaviour
                 moveParkingPoint("fireTruckCheckPoint", new Vector3(1658.4f, 20.22f, 899), new Vector3(0, 180, 0));
                 GameManager.Instance.parkCounter = 0;
             }
-        } else if (PlayerPrefs.GetInt("levelCondiotions") == 8) {
+        } else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 8) {
             GameManager.Instance.parkCounter++;
             if(GameManager.Instance.parkCounter == 1){
                 fireController.levelFires[6].SetActive(true);

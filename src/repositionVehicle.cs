@@ -22,26 +22,26 @@ public class repositionVehicle : MonoBehaviour
 
             // Levels with no branch here only move the first car and leave stopRePos unset, so
             // later entries reposition it again.
-            if (PlayerPrefs.GetInt("levelCondiotions") == 1)
+            if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 1)
             {
                 reposTruck("Industrial_Bag_Slab_1", "Pick Slab");
                 GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = true;
             }
-            else if (PlayerPrefs.GetInt("levelCondiotions") == 2)
+            else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 2)
             {
                 reposTruck("Model_Trucks_Flatbed1", "Pick Slab");
             }
-            else if (PlayerPrefs.GetInt("levelCondiotions") == 3)
+            else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 3)
             {
                 reposTruck("Industrial_Pallet_Stack_340", "Pick Cement Pack");
                 GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = true;
             }
-            else if (PlayerPrefs.GetInt("levelCondiotions") == 4)
+            else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 4)
             {
                 reposTruck("Brick6", "Pick Bricks");
                 GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = true;
             }
-            else if (PlayerPrefs.GetInt("levelCondiotions") == 8)
+            else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 8)
             {
                 reposTruck("Industrial_Bag_Stack_80", "Pick Slabs");
                 GameObject.Find("arrowPoint51").GetComponent<MeshRenderer>().enabled = true;

@@ -20,15 +20,15 @@ public class showTrain : MonoBehaviour
 
             // Levels 2, 5 and 7 use DTrain, levels 3 and 8 use Trains[1], and level 6 uses
             // Trains[2], so Trains needs at least three entries.
-            if (PlayerPrefs.GetInt("levelCondiotions") == 2 || PlayerPrefs.GetInt("levelCondiotions") == 5 || PlayerPrefs.GetInt("levelCondiotions") == 7)
+            if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 2 || PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 5 || PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 7)
             {
                 DTrain.SetActive(true);
             }
-            else if (PlayerPrefs.GetInt("levelCondiotions") == 3 || PlayerPrefs.GetInt("levelCondiotions") == 8)
+            else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 3 || PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 8)
             {
                 Trains[1].SetActive(true);
             }
-            else if (PlayerPrefs.GetInt("levelCondiotions") == 6)
+            else if (PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 6)
             {
                 Trains[2].SetActive(true);
             }

@@ -13,7 +13,7 @@ public class tagScrript : MonoBehaviour
     {
         // firsttimetag is cleared below, so tag1 to tag5 appear only once while showtag is set on
         // level 2.
-        if (GameManager.Instance.firsttimetag && GameManager.Instance.showtag && PlayerPrefs.GetInt("levelCondiotions") == 2)
+        if (GameManager.Instance.firsttimetag && GameManager.Instance.showtag && PlayerPrefs.GetInt(trackGameObjects.currentLevel) == 2)
         {
             for (int i = 1; i <= 5; i++)
             {

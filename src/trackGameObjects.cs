@@ -172,8 +172,7 @@ public class trackGameObjects : MonoBehaviour
 		GameManager.Instance.playerRespawnRot = GameObject.Find ("myCarPos").transform.eulerAngles;
 
 		Timer = 0;
-        // This reads the same key as currentLevel, but as a literal, so both must change together.
-        if (PlayerPrefs.GetInt("levelCondiotions") == 1)
+        if (PlayerPrefs.GetInt(currentLevel) == 1)
         {
             print("FirstLevel");
             Rain.SetActive(true);
@@ -182,7 +181,7 @@ public class trackGameObjects : MonoBehaviour
             totalLaps = GameManager.Instance.gameLaps;
             GameManager.Instance.parkCounter = 0;
         }
-        else if (PlayerPrefs.GetInt("levelCondiotions") == 2)
+        else if (PlayerPrefs.GetInt(currentLevel) == 2)
         {
             print("SecondLevel");
             GameManager.Instance.arrowPos = false;
@@ -191,7 +190,7 @@ public class trackGameObjects : MonoBehaviour
             GameManager.Instance.parkCounter = 0;
             levelB[1].SetActive(true);
         }
-        else if (PlayerPrefs.GetInt("levelCondiotions") == 3)
+        else if (PlayerPrefs.GetInt(currentLevel) == 3)
         {
             print("thirdLevel");
             Rain.SetActive(true);
@@ -200,7 +199,7 @@ public class trackGameObjects : MonoBehaviour
             GameManager.Instance.parkCounter = 0;
             levelB[2].SetActive(true);
         }
-        else if (PlayerPrefs.GetInt("levelCondiotions") == 4)
+        else if (PlayerPrefs.GetInt(currentLevel) == 4)
         {
             print("forthLevel");
             GameManager.Instance.arrowPos = false;
@@ -208,7 +207,7 @@ public class trackGameObjects : MonoBehaviour
             GameManager.Instance.parkCounter = 0;
             levelB[3].SetActive(true);
         }
-        else if (PlayerPrefs.GetInt("levelCondiotions") == 5)
+        else if (PlayerPrefs.GetInt(currentLevel) == 5)
         {
             print("fifthLevel");
             GameManager.Instance.arrowPos = false;
@@ -216,7 +215,7 @@ public class trackGameObjects : MonoBehaviour
             GameManager.Instance.parkCounter = 0;
             levelB[4].SetActive(true);
         }
-        else if (PlayerPrefs.GetInt("levelCondiotions") == 6)
+        else if (PlayerPrefs.GetInt(currentLevel) == 6)
         {
             print("SixthLevel");
             GameManager.Instance.arrowPos = false;
@@ -224,21 +223,21 @@ public class trackGameObjects : MonoBehaviour
             GameManager.Instance.parkCounter = 0;
             levelB[5].SetActive(true);
         }
-        else if (PlayerPrefs.GetInt("levelCondiotions") == 7)
+        else if (PlayerPrefs.GetInt(currentLevel) == 7)
         {
             print("SeventhLevel");
             GameManager.Instance.arrowPos = false;
             GameManager.Instance.leveTime = Timer;
             GameManager.Instance.parkCounter = 0;
         }
-        else if (PlayerPrefs.GetInt("levelCondiotions") == 8)
+        else if (PlayerPrefs.GetInt(currentLevel) == 8)
         {
             print("EigthLevel");
             GameManager.Instance.arrowPos = false;
             GameManager.Instance.leveTime = Timer;
             GameManager.Instance.parkCounter = 0;
         }
-        else if (PlayerPrefs.GetInt("levelCondiotions") == 9)
+        else if (PlayerPrefs.GetInt(currentLevel) == 9)
         {
             print("EigthLevel");
             // Only level 9 caps the player's top speed.
