@@ -276,9 +276,6 @@ public class TsAdsManager : MonoBehaviour
     /// </summary>
     public static void ShowUnityAd()
     {
-        string unityPlayerID = null;
-      
-        unityPlayerID = AndroidUnityIDLoc;
         // Falls back to the Admob interstitial when no Unity ad is ready.
         if (UnityEngine.Advertisements.Advertisement.IsReady())
         {

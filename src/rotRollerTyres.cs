@@ -10,6 +10,6 @@ public class rotRollerTyres : MonoBehaviour {
 	void Update() {
 		var speed = GetComponentInParent<Rigidbody>().velocity.magnitude;
 		// Spins at a fixed 400° per second, not scaled by speed.
-		if (speed > 1) { transform.Rotate(0, 0, Time.deltaTime * -20 * (20)); }          
+		if (speed > 1) { transform.Rotate(0, 0, Time.deltaTime * -20 * 20); }          
 	}
 }

@@ -440,11 +440,7 @@ public class trackGameObjects : MonoBehaviour
 		yield return new WaitForSeconds (0.07f);
 		
 		Image image = fadeImg.GetComponent<Image> ();
-		float red , green , blue;
-	    red = 1f;
-		green = 1f;
-		blue =1f;
-		image.color = new Color (red, green, blue, tranparancy = tranparancy + 0.1f);
+		image.color = new Color (1f, 1f, 1f, tranparancy = tranparancy + 0.1f);
 		
 		if (fadeImg.GetComponent<Image> ().color.a < 1) {
              print("tester");
@@ -476,11 +472,7 @@ public class trackGameObjects : MonoBehaviour
 		yield return new WaitForSeconds (0.15f);
 		
 		Image image = fadeImg.GetComponent<Image> ();
-		float red, green, blue;
-		red = 1f;
-		green = 1f;
-		blue = 1f;
-		image.color = new Color (red, green, blue, tranparancy1 = tranparancy1 - 0.1f);
+		image.color = new Color (1f, 1f, 1f, tranparancy1 = tranparancy1 - 0.1f);
 		
 		if (fadeImg.GetComponent<Image> ().color.a > 0) {
 			StartCoroutine (fadeIn ());	
