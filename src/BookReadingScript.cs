@@ -27,10 +27,10 @@ public class BookReadingScript : MonoBehaviour {
 		// to the same text.
 		StopAllCoroutines ();
 		GameObject.Find ("AutoTyping").GetComponent<tk2dTextMesh> ().text = string.Empty;
-		StartCoroutine (AutoTypeLion ());
+		StartCoroutine (AutoTypeLine ());
 	
 	}
-	IEnumerator AutoTypeLion() {
+	IEnumerator AutoTypeLine() {
 
 		// One-second pause, then 0.05 s per letter, so the first 41-letter line finishes about 3 s
 		// after the press.
